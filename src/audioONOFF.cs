@@ -1,0 +1,18 @@
+using UnityEngine;
+public class audioONOFF : MonoBehaviour {
+	public static bool isSound;
+	/// <summary>
+	/// Enabling this object mutes all audio and disabling it restores sound, so isSound true means
+	/// sound is off.
+	/// </summary>
+	void OnEnable()
+	{
+		AudioListener.pause = true;
+		isSound = true;
+	}
+	void OnDisable()
+	{
+		AudioListener.pause=false;
+		isSound = false;
+	}
+}
