@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class main_menu : MonoBehaviour {
+	public static int VloumeOff;
+	public static int levelNo;
+}
