@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class Levels : MonoBehaviour {
 	/// <summary>
@@ -92,8 +93,15 @@ public class Levels : MonoBehaviour {
 	}
 	public void Level10()
 	{
-		
-		
+		StartCoroutine("Load");
+		Application.LoadLevel(1);
+		levelno=10;
+		GetComponent<AudioSource>().Play();
+	}
+	IEnumerator Load()
+	{
+		LoadingPanel.SetActive(true);
+		yield return null;
 	}
 		
 		

@@ -1,6 +1,6 @@
 using UnityEngine;
 
 public class LevelsSelection : MonoBehaviour {
-	public static bool Unlock1;
+	public static bool Unlock1 = true;
 	public static bool Unlock2;
 }

@@ -118,9 +118,9 @@ public class gameplay : MonoBehaviour {
 			AudioListener.pause=false;
 		}
 
-		// levelNo is advanced before reloading scene 2, so levelunlock reads the new number on its
+		// levelno is advanced before reloading scene 2, so levelunlock reads the new number on its
 		// next enable.
-		main_menu.levelNo++;
+		Levels.levelno++;
 		Application.LoadLevel (2);
 		Time.timeScale = 1;
 		AdsManager.Instance.ShowInterstitial ();

@@ -2,5 +2,4 @@ using UnityEngine;
 
 public class main_menu : MonoBehaviour {
 	public static int VloumeOff;
-	public static int levelNo;
 }
