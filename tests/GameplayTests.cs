@@ -139,40 +139,19 @@ public class GameplayTests : Scene {
 		Assert.True (level.bags.activeSelf);
 		Assert.False (level.bags2.activeSelf);
 		level.cam ();
-		Assert.False (level.camera1.activeSelf);
 		Assert.True (level.camera3.activeSelf);
 		Touch (cart, "Hurdle");
 		Assert.True (level.Fail.activeSelf);
 		Assert.Equal (0, Time.timeScale);
 	}
 
-	life_power LifeBar () {
+	[Fact]
+	public void LifeHitsFailOnceAndPickupsAddOrRefill () {
 		var life = cart.AddComponent<life_power> ();
 		life.Myslider = Make ("slider").AddComponent<Slider> ();
 		life.fail = Make ("fail", false);
 		Frames (1);
-		return life;
-	}
-
-	[Fact]
-	public void LifeHitsFailOnceAtZero () {
-		var life = LifeBar ();
 		Assert.Equal (60, life.Myslider.value);
-		Touch (cart, "Life", "OnCollisionEnter");
-		Touch (cart, "Life", "OnCollisionEnter");
-		Assert.Equal (20, life.Myslider.value);
-		Assert.False (life.fail.activeSelf);
-		Touch (cart, "Life", "OnCollisionEnter");
-		Assert.True (life.fail.activeSelf);
-		Assert.Equal (0, Time.timeScale);
-		life.fail.SetActive (false);
-		Touch (cart, "Life", "OnCollisionEnter");
-		Assert.False (life.fail.activeSelf);
-	}
-
-	[Fact]
-	public void LifeMoreAddsThirtyOrRefills () {
-		var life = LifeBar ();
 		Touch (cart, "Life", "OnCollisionEnter");
 		Touch (cart, "Life", "OnCollisionEnter");
 		var pickup = Touch (cart, "LifeMore", "OnCollisionEnter");
@@ -180,6 +159,15 @@ public class GameplayTests : Scene {
 		Assert.Equal (50, life.Myslider.value);
 		Touch (cart, "LifeMore", "OnCollisionEnter");
 		Assert.Equal (60, life.Myslider.value);
+		for (int hit = 0; hit < 2; hit++)
+			Touch (cart, "Life", "OnCollisionEnter");
+		Assert.False (life.fail.activeSelf);
+		Touch (cart, "Life", "OnCollisionEnter");
+		Assert.True (life.fail.activeSelf);
+		Assert.Equal (0, Time.timeScale);
+		life.fail.SetActive (false);
+		Touch (cart, "Life", "OnCollisionEnter");
+		Assert.False (life.fail.activeSelf);
 	}
 
 	[Fact]

@@ -70,6 +70,7 @@ public class MenuTests : Scene {
 
 	[Fact]
 	public void SoundToggleSetsTheListenerAndTheChoice () {
+		main_menu.VloumeOff = 0;
 		var toggle = Make ("sound", false);
 		toggle.AddComponent<audioONOFF> ();
 		Frames (1);
@@ -83,7 +84,6 @@ public class MenuTests : Scene {
 
 	[Fact]
 	public void CompletePanelRaisesTheSavedLevelOnly () {
-		LevelsSelection.Unlock1 = true;
 		LevelsSelection.Unlock2 = false;
 		Levels.levelno = 3;
 		var panel = Make ("level_complete", false);
