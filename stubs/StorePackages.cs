@@ -13,7 +13,7 @@ public class hoMove : MonoBehaviour {
 
 	void Update () {
 		if (!paused)
-			transform.position = transform.position + velocity * Time.deltaTime;
+			transform.position += velocity * Time.deltaTime;
 	}
 }
 

@@ -158,7 +158,7 @@ namespace UnityEngine {
 		List<Transform> children = new List<Transform> ();
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild (int index) { return children [index]; }
-		public void Rotate (Vector3 eulers) { eulerAngles = eulerAngles + eulers; }
+		public void Rotate (Vector3 eulers) { eulerAngles += eulers; }
 
 		public void SetParent (Transform value) {
 			parent?.children.Remove (this);
