@@ -19,8 +19,8 @@ static class Program {
 		Run (1);
 		Say ("Menu: open levels " + Open ());
 		levels.Level1 ();
-		Run (2);
-		Say ("Level 1 pressed: scene " + Application.loadedLevel + " loaded for level " + Levels.levelno);
+		Run (3);
+		Say ("Level 1 pressed, its click played: scene " + Application.loadedLevel + " loaded for level " + Levels.levelno);
 		horses.Con.speed = 8;
 		horses.inputs.Gear = 1;
 		Run (1);
@@ -75,7 +75,7 @@ static class Program {
 
 	static void Menu () {
 		var menu = Make ("menu");
-		menu.AddComponent<AudioSource> ();
+		menu.AddComponent<AudioSource> ().clip = new AudioClip { length = 0.15f };
 		levels = menu.AddComponent<Levels> ();
 		levels.LoadingPanel = Make ("LoadingPanel", false);
 		levels.lockImages = new GameObject [0];

@@ -24,14 +24,15 @@ public class AnimationController : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () {
-		// The jump flag stays true until CartJump clears it one second later, so Play and Invoke
-		// repeat every frame of that second.
+		// The jump flag stays true until CartJump clears it one second later, so Play repeats every
+		// frame of that second; CartJump is queued once a jump.
 		if (Animation_On_collider.jump) {
 			//Recognized Jump is True
 			Tarsus=false;
 			Gallop=false;
 			jummps.GetComponent<Animation>().Play ("Jump");
-			Invoke("CartJump",1f);
+			if (!IsInvoking("CartJump"))
+				Invoke("CartJump",1f);
 			Tarsus=true;
 			Gallop=true;
 		}

@@ -27,22 +27,20 @@ public class Levels : MonoBehaviour {
 	}
 	public void Level1()
 	{
-		// Only Level1 sets levelno before loading; the others set it after LoadLevel, relying on
-		// the load finishing at the end of the frame.
+		// The level scene loads once the click has played, so levelno is set before it either way.
 		levelno=1;
-		Application.LoadLevel(1);
-		// The sound plays on an object that is about to be unloaded with the scene.
+		Invoke("LoadLevel",GetComponent<AudioSource>().clip.length);
 		GetComponent<AudioSource>().Play();
 	}
 	public void Level2()
 	{
-		Application.LoadLevel(1);
+		Invoke("LoadLevel",GetComponent<AudioSource>().clip.length);
 		levelno=2;
 		GetComponent<AudioSource>().Play();
 	}
 		public void Level3()
 	{
-		Application.LoadLevel(1);
+		Invoke("LoadLevel",GetComponent<AudioSource>().clip.length);
 		levelno=3;
 		GetComponent<AudioSource>().Play();
 	}
@@ -50,14 +48,14 @@ public class Levels : MonoBehaviour {
 	{
 		// Starts a coroutine by name, so a method called Load must exist on this object.
 		StartCoroutine("Load");
-		Application.LoadLevel(1);
+		Invoke("LoadLevel",GetComponent<AudioSource>().clip.length);
 		levelno=4;
 		GetComponent<AudioSource>().Play();
 	}
 		public void Level5()
 	{
 		StartCoroutine("Load");
-		Application.LoadLevel(1);
+		Invoke("LoadLevel",GetComponent<AudioSource>().clip.length);
 		
 		levelno=5;
 		GetComponent<AudioSource>().Play();
@@ -65,14 +63,14 @@ public class Levels : MonoBehaviour {
 		public void Level6()
 	{
 		StartCoroutine("Load");
-		Application.LoadLevel(1);
+		Invoke("LoadLevel",GetComponent<AudioSource>().clip.length);
 		levelno=6;
 		GetComponent<AudioSource>().Play();
 	}
 		public void Level7()
 	{
 		StartCoroutine("Load");
-		Application.LoadLevel(1);
+		Invoke("LoadLevel",GetComponent<AudioSource>().clip.length);
 		levelno=7;
 		GetComponent<AudioSource>().Play();
 		
@@ -80,23 +78,30 @@ public class Levels : MonoBehaviour {
 		public void Level8()
 	{
 		StartCoroutine("Load");
-		Application.LoadLevel(1);
+		Invoke("LoadLevel",GetComponent<AudioSource>().clip.length);
 		levelno=8;
 		GetComponent<AudioSource>().Play();
 	}
 		public void Level9()
 	{
 		StartCoroutine("Load");
-		Application.LoadLevel(1);
+		Invoke("LoadLevel",GetComponent<AudioSource>().clip.length);
 		levelno=9;
 		GetComponent<AudioSource>().Play();
 	}
 	public void Level10()
 	{
 		StartCoroutine("Load");
-		Application.LoadLevel(1);
+		Invoke("LoadLevel",GetComponent<AudioSource>().clip.length);
 		levelno=10;
 		GetComponent<AudioSource>().Play();
+	}
+	/// <summary>
+	/// Invoked after the click sound, as the load unloads the object that plays it.
+	/// </summary>
+	void LoadLevel()
+	{
+		Application.LoadLevel(1);
 	}
 	IEnumerator Load()
 	{

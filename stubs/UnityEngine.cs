@@ -132,10 +132,18 @@ namespace UnityEngine {
 			method?.Invoke (this, method.GetParameters ().Length == 0 ? null : new [] { value });
 		}
 
-		public void Invoke (string methodName, float time) { StartCoroutine (Later (methodName, time)); }
+		List<string> invoking = new List<string> ();
+
+		public void Invoke (string methodName, float time) {
+			invoking.Add (methodName);
+			StartCoroutine (Later (methodName, time));
+		}
+
+		public bool IsInvoking (string methodName) { return invoking.Contains (methodName); }
 
 		IEnumerator Later (string methodName, float time) {
 			yield return new WaitForSeconds (time);
+			invoking.Remove (methodName);
 			Send (methodName);
 		}
 
@@ -191,7 +199,7 @@ namespace UnityEngine {
 	public class Rigidbody : Component { public Vector3 velocity; }
 	public class Collider : Component { }
 	public class Collision { public GameObject gameObject; }
-	public class AudioClip : Object { }
+	public class AudioClip : Object { public float length; }
 	public static class AudioListener { public static bool pause; }
 
 	public class Animation : Component {
@@ -203,6 +211,7 @@ namespace UnityEngine {
 	}
 
 	public class AudioSource : Component {
+		public AudioClip clip;
 		public bool mute;
 		public bool isPlaying { get; private set; }
 		public void Play () { isPlaying = true; }

@@ -223,6 +223,12 @@ public class GameplayTests : Scene {
 		Assert.True (jumps.IsPlaying ("Jump"));
 		Frames (11);
 		Assert.False (Animation_On_collider.jump);
+		// A second jump lasts its own second: no call queued by the first clears it early.
+		Animation_On_collider.jump = true;
+		Frames (5);
+		Assert.True (Animation_On_collider.jump);
+		Frames (7);
+		Assert.False (Animation_On_collider.jump);
 	}
 
 	[Fact]

@@ -12,7 +12,7 @@ public class MenuTests : Scene {
 
 	Levels LevelSelect () {
 		var levels = Make ("levels").AddComponent<Levels> ();
-		levels.gameObject.AddComponent<AudioSource> ();
+		levels.gameObject.AddComponent<AudioSource> ().clip = new AudioClip { length = 0.25f };
 		levels.LoadingPanel = Make ("loading", false);
 		levels.lockImages = new [] { Make ("lock1"), Make ("lock2"), Make ("lock3") };
 		return levels;
@@ -25,7 +25,10 @@ public class MenuTests : Scene {
 		Frames (1);
 		Assert.Equal (new [] { false, false, true }, levels.lockImages.Select (image => image.activeSelf));
 		levels.Level1 ();
+		// The menu stays until the click has played, as the load unloads its sound.
 		Frames (1);
+		Assert.Equal (-1, built);
+		Frames (2);
 		Assert.Equal (1, built);
 		Assert.Equal (1, Levels.levelno);
 		Assert.True (levels.GetComponent<AudioSource> ().isPlaying);
@@ -38,7 +41,7 @@ public class MenuTests : Scene {
 		Frames (1);
 		levels.Level10 ();
 		Assert.True (levels.LoadingPanel.activeSelf);
-		Frames (1);
+		Frames (3);
 		Assert.Equal (1, built);
 		Assert.Equal (10, Levels.levelno);
 	}
