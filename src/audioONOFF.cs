@@ -9,12 +9,12 @@ public class audioONOFF : MonoBehaviour {
 	{
 		AudioListener.pause = true;
 		isSound = true;
-		main_menu.VloumeOff = 1;
+		main_menu.VolumeOff = 1;
 	}
 	void OnDisable()
 	{
 		AudioListener.pause=false;
 		isSound = false;
-		main_menu.VloumeOff = 2;
+		main_menu.VolumeOff = 2;
 	}
 }

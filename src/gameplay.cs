@@ -16,12 +16,12 @@ public class gameplay : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-		// VloumeOff 1 mutes, 2 unmutes, and any other value leaves the listener as it was.
-		if (main_menu.VloumeOff==1) {
+		// VolumeOff 1 mutes, 2 unmutes, and any other value leaves the listener as it was.
+		if (main_menu.VolumeOff==1) {
 		
 			AudioListener.pause=true;
 		}
-		else if (main_menu.VloumeOff==2) {
+		else if (main_menu.VolumeOff==2) {
 			
 			AudioListener.pause=false;
 		}
@@ -65,11 +65,11 @@ public class gameplay : MonoBehaviour {
 	}
 	public void restart()
 	{
-		if (main_menu.VloumeOff==1) {
+		if (main_menu.VolumeOff==1) {
 			
 			AudioListener.pause=true;
 		}
-		else if (main_menu.VloumeOff==2) {
+		else if (main_menu.VolumeOff==2) {
 			
 			AudioListener.pause=false;
 		}
@@ -81,11 +81,11 @@ public class gameplay : MonoBehaviour {
 	}
 	public void menu()
 	{
-		if (main_menu.VloumeOff==1) {
+		if (main_menu.VolumeOff==1) {
 			
 			AudioListener.pause=true;
 		}
-		else if (main_menu.VloumeOff==2) {
+		else if (main_menu.VolumeOff==2) {
 			
 			AudioListener.pause=false;
 		}
@@ -109,11 +109,11 @@ public class gameplay : MonoBehaviour {
 	}
 	public void next()
 	{
-		if (main_menu.VloumeOff==1) {
+		if (main_menu.VolumeOff==1) {
 			
 			AudioListener.pause=true;
 		}
-		else if (main_menu.VloumeOff==2) {
+		else if (main_menu.VolumeOff==2) {
 			
 			AudioListener.pause=false;
 		}

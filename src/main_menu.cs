@@ -1,5 +1,5 @@
 using UnityEngine;
 
 public class main_menu : MonoBehaviour {
-	public static int VloumeOff;
+	public static int VolumeOff;
 }

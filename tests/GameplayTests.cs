@@ -48,7 +48,7 @@ public class GameplayTests : Scene {
 	[InlineData (2, true, false)]
 	[InlineData (0, true, true)]
 	public void StartAppliesTheSoundChoice (int choice, bool before, bool after) {
-		main_menu.VloumeOff = choice;
+		main_menu.VolumeOff = choice;
 		AudioListener.pause = before;
 		Level ();
 		Assert.Equal (after, AudioListener.pause);

@@ -73,16 +73,16 @@ public class MenuTests : Scene {
 
 	[Fact]
 	public void SoundToggleSetsTheListenerAndTheChoice () {
-		main_menu.VloumeOff = 0;
+		main_menu.VolumeOff = 0;
 		var toggle = Make ("sound", false);
 		toggle.AddComponent<audioONOFF> ();
 		Frames (1);
 		toggle.SetActive (true);
 		Assert.True (AudioListener.pause);
-		Assert.Equal (1, main_menu.VloumeOff);
+		Assert.Equal (1, main_menu.VolumeOff);
 		toggle.SetActive (false);
 		Assert.False (AudioListener.pause);
-		Assert.Equal (2, main_menu.VloumeOff);
+		Assert.Equal (2, main_menu.VolumeOff);
 	}
 
 	[Fact]
