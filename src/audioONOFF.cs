@@ -1,20 +1,19 @@
 using UnityEngine;
 public class audioONOFF : MonoBehaviour {
-	public static bool isSound;
+	public static bool isMuted;
 	/// <summary>
-	/// Enabling this object mutes all audio and disabling it restores sound, so isSound true means
-	/// sound is off.
+	/// Enabling this object mutes all audio and disabling it restores sound.
 	/// </summary>
 	void OnEnable()
 	{
 		AudioListener.pause = true;
-		isSound = true;
+		isMuted = true;
 		main_menu.VolumeOff = 1;
 	}
 	void OnDisable()
 	{
 		AudioListener.pause=false;
-		isSound = false;
+		isMuted = false;
 		main_menu.VolumeOff = 2;
 	}
 }
