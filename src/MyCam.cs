@@ -7,7 +7,7 @@ public class MyCam : MonoBehaviour {
 	/// <summary>
 	/// 0 means camera1 is active, 1 means camera2 is active.
 	/// </summary>
-	int trues;
+	int activeCamera;
 	// Use this for initialization
 	void Start () 
 	{
@@ -22,18 +22,18 @@ public class MyCam : MonoBehaviour {
 	}
 	public void cam()
 	{
-		if(trues==0)
+		if(activeCamera==0)
 		{
 		camera1.SetActive(false);
 		camera2.SetActive(true);
-		trues=1;
+		activeCamera=1;
 		}
 
-		else if(trues==1)
+		else if(activeCamera==1)
 		{
 			camera1.SetActive(true);
 			camera2.SetActive(false);
-			trues=0;
+			activeCamera=0;
 		}
 	}
 }
