@@ -43,7 +43,6 @@ public class life_power : MonoBehaviour {
 		else if (col.gameObject.tag == "LifeMore")
 		{
 			LifeCounter++;
-			string value = LifeCounter.ToString();
 			col.gameObject.SetActive(false);
 			// A pickup adds 30 when at most 30 remain; above that it refills to full, so health
 			// never exceeds 60.
